@@ -11,7 +11,7 @@ namespace CabExtract
         static void Main(string[] args)
         {
             // With fewer than two arguments this throws before reaching the try block, so only
-            // extraction errors are swallowed.
+            // extraction errors are caught.
             ExtractFiles(args[0], args[1]);
         }
 
@@ -22,7 +22,6 @@ namespace CabExtract
         /// <param name="strTargetLocation">Destination for extraction (directory).</param>
         public static void ExtractFiles(string strSourceFile, string strTargetLocation)
         {
-            // Every exception is discarded, so callers get no signal of failure.
             try
             {
                 Extract extract = new Extract();
@@ -31,8 +30,10 @@ namespace CabExtract
                 extract.SetDecryptionKey(m_strCabKey);
                 extract.ExtractFile(strSourceFile, strTargetLocation);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.Error.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
         }
     }
